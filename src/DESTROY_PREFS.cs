@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class DESTROY_PREFS : MonoBehaviour
+{
+	void Start ()
+	{
+		PlayerPrefs.DeleteAll();
+	}
+}
