@@ -25,8 +25,6 @@ public class DoubleGun : MonoBehaviour
 	
 	void Update () 
 	{
-		ShootingSpeed = PlayerPrefs.GetFloat("FireRate");
-		
 		if (Time.timeScale > 0.9f && timer <= 0)
 		{
 			if (laser == 0)

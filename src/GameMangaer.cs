@@ -124,6 +124,7 @@ public class GameMangaer : MonoBehaviour
             PlayerPrefs.SetInt("MegaBombMaxCount",1);
         }
         MegaBombMaxCount = PlayerPrefs.GetInt("MegaBombMaxCount");
+        MegaBombCount = PlayerPrefs.GetInt("MegaBombCount");
         NewShopObj.SetActive(false);
         DistanceRecord = PlayerPrefs.GetFloat("DistanceRecord");
         SetScene();
@@ -194,6 +195,7 @@ public class GameMangaer : MonoBehaviour
     {
         PlayerDead = true;
         PlayerPrefs.SetInt("CoinsScore", score + Coins);
+        PlayerPrefs.SetInt("MegaBombCount", MegaBombCount);
         Shop.CoinsText.enabled = true;
         Paused = true;
         GameButtons.SetActive(false);

@@ -27,11 +27,11 @@ public class ItemTaker : MonoBehaviour {
 		if(MegaCoinValue == 0){MegaCoinValue = 25;}
 		// Gun type 0 shows Gun1 and 1 shows Gun2. Any other saved value leaves both guns as they
 		// are in the scene.
-		if(PlayerPrefs.GetInt("GunType"+PlainNum) == 0){
+		if(PlayerPrefs.GetInt("GunType") == 0){
 			Gun1.SetActive(true);
 			Gun2.SetActive(false);
 		}
-		else if(PlayerPrefs.GetInt("GunType"+PlainNum) == 1){
+		else if(PlayerPrefs.GetInt("GunType") == 1){
 			Gun1.SetActive(false);
 			Gun2.SetActive(true);
 		}
