@@ -1,8 +1,8 @@
 using UnityEngine;
 
-// The six boss prefabs as their scenes' inspectors set them. Children sit left (x < 0) of the root, the
-// front the player's shots reach first; boss1 has no slide-in of its own, so its parts sit B1 from its
-// spawn point.
+// The six boss prefabs, wired as their scenes' inspectors would. Fronts, shields and outer parts lie left of what
+// they cover, so the player's shots meet them first. The others slide in to x 5 on their own; boss1's entry was its
+// Animator clip, so its parts sit B1 left of its spawn point (BossSP, x 10).
 public static class Bosses
 {
 	const float B1 = -4f;
@@ -194,7 +194,7 @@ public static class Bosses
 		BossTaran t = r.AddComponent<BossTaran>();
 		t.violet = true;
 		t.ExplSound = new AudioClip();
-		t.Lives = 6;
+		t.Lives = 12;
 		t.Timer = 15;
 		t.ME = r.AddComponent<MoveEnemy>();
 		t.RE = r.AddComponent<RotateEnemy>();
