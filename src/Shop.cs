@@ -52,6 +52,7 @@ public class Shop : MonoBehaviour {
 			if (GUI.Button (new Rect(200, 10, 50, 50), "+")&& Coins >= 50 && GunType == 0) 
 			{
 				PlayerPrefs.SetInt("GunType",1);
+				GunType = 1;
 				Coins -=50;
 				GM.score -=50;
 				PlayerPrefs.SetInt ("CoinsScore",Coins);

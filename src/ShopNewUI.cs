@@ -631,7 +631,7 @@ public class ShopNewUI : MonoBehaviour {
 				PlayerPrefs.SetInt("CoinsScore", Coins);
 				PlayerPrefs.SetInt ("FireRateLineG1", 2);
 				FireRateNum [1] = 2;
-				PlayerPrefs.SetInt ("FireRatePriceG1", 500);
+				PlayerPrefs.SetInt ("FireRatePriceG1", Price.FireRatePricePlane1 [1]);
 			}
 		}
 		else if (FireRateLevelG1 == 2) {
