@@ -100,12 +100,12 @@ public static class Scenes
 			it.CoinTakerCol = Go("CoinTaker", p.transform);
 			Box(it.CoinTakerCol, 3, 3, "CoinTaker").enabled = false;
 			it.CoinTakerCol.AddComponent<CoinTaker>().GM = gm;
-			it.Gun1 = Go("Gun1", p.transform, 0.9f);
+			it.Gun1 = Go("Gun1", model.transform, 0.9f);
 			SingleGun sg = it.Gun1.AddComponent<SingleGun>();
 			sg.GunName = "G" + n;
 			sg.BulletName = "Bullet" + n;
 			sg.ShootingPoint = Go("ShootingPoint", it.Gun1.transform, 0.3f);
-			it.Gun2 = Go("Gun2", p.transform, 0.9f);
+			it.Gun2 = Go("Gun2", model.transform, 0.9f);
 			DoubleGun dg = it.Gun2.AddComponent<DoubleGun>();
 			dg.GunName = "G" + n;
 			dg.Laser = Prefabs.Get("Bullet" + n);
@@ -114,7 +114,7 @@ public static class Scenes
 			dg.ShootingPointDown = Go("ShootingPointDown", it.Gun2.transform, 0.3f, -0.3f);
 			if (i >= 3)
 			{
-				MachineGun mg = Go("MachineGun", p.transform, 0.9f, -0.2f).AddComponent<MachineGun>();
+				MachineGun mg = Go("MachineGun", model.transform, 0.9f, -0.2f).AddComponent<MachineGun>();
 				mg.BulletName = "Bullet" + n;
 				mg.ShootingPoint = mg.gameObject;
 				mg.shootingSpeed = 0.1f;
