@@ -61,7 +61,7 @@ public class BossLazer : MonoBehaviour
     {
         GM = GameObject.Find("_Scripts").GetComponent<GameMangaer>();
         set.SetActive(false);
-        LazerSet = Random.Range(0, 8);
+        LazerSet = Random.Range(0, 9);
         // The explosion effects stay paused until StartNewLevel plays them.
         expl[0].particleSystem.Pause();
         expl[1].particleSystem.Pause();
@@ -337,7 +337,7 @@ public class BossLazer : MonoBehaviour
                 StartLazersTimer = 0;
                 timer = 0;
                 // The pattern for the next phase is drawn now.
-                LazerSet = Random.Range(0, 8);
+                LazerSet = Random.Range(0, 9);
                 Guns[0].SetActive(true);
                 // The second gun returns only if the part is already below the 60 percent
                 // threshold.
