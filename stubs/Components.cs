@@ -80,14 +80,11 @@ namespace UnityEngine
 	public class AudioSource : Behaviour
 	{
 		public AudioClip clip;
-		public float volume = 1;
 		public bool isPlaying;
 		public readonly List<AudioClip> played = new List<AudioClip>();
 
 		public void Play() { isPlaying = true; played.Add(clip); }
-		public void Stop() { isPlaying = false; }
 		public void PlayOneShot(AudioClip c) { played.Add(c); }
-		public void PlayOneShot(AudioClip c, float volumeScale) { played.Add(c); }
 	}
 
 	public class AnimationState
@@ -104,7 +101,6 @@ namespace UnityEngine
 		public readonly List<string> played = new List<string>();
 
 		public AnimationState this[string name] { get { return states.FirstOrDefault(s => s.name == name); } }
-		public bool isPlaying { get { return states.Any(s => s.enabled); } }
 		public IEnumerator GetEnumerator() { return states.ToList().GetEnumerator(); }
 
 		public void AddClip(string name)
@@ -123,8 +119,6 @@ namespace UnityEngine
 				s.enabled = s.name == name;
 			return this[name] != null;
 		}
-
-		public bool IsPlaying(string name) { return this[name] != null && this[name].enabled; }
 
 		public void Stop()
 		{
@@ -153,7 +147,6 @@ namespace UnityEngine
 
 		public void Play() { isPlaying = true; isPaused = false; }
 		public void Pause() { isPaused = true; isPlaying = false; }
-		public void Stop() { isPlaying = false; isPaused = false; }
 	}
 
 	public class GUIText : Behaviour
@@ -172,7 +165,6 @@ namespace UnityEngine.UI
 
 	public class Slider : Behaviour
 	{
-		public float minValue;
 		public float maxValue = 1;
 		public float value;
 	}

@@ -10,11 +10,6 @@ using System.Linq;
 
 namespace UnityEngine
 {
-	public enum Space { World, Self }
-
-	[AttributeUsage(AttributeTargets.Field)]
-	public class SerializeField : Attribute { }
-
 	public class Object
 	{
 		internal bool destroyed;
@@ -61,7 +56,6 @@ namespace UnityEngine
 		bool active = true;
 
 		public string tag = "Untagged";
-		public int layer;
 		public readonly Transform transform;
 
 		public GameObject(string name)
@@ -70,8 +64,6 @@ namespace UnityEngine
 			transform = (Transform)Attach(typeof(Transform));
 			Host.objects.Add(this);
 		}
-
-		public GameObject() : this("New Game Object") { }
 
 		public GameObject gameObject { get { return this; } }
 		public bool activeSelf { get { return active; } }
@@ -123,8 +115,7 @@ namespace UnityEngine
 
 		public static GameObject Find(string name) { return Host.Scene().FirstOrDefault(g => g.name == name && g.activeInHierarchy); }
 		public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
-		public static GameObject FindGameObjectWithTag(string tag) { return FindGameObjectsWithTag(tag).FirstOrDefault(); }
-		public static GameObject[] FindGameObjectsWithTag(string tag) { return Host.Scene().Where(g => g.tag == tag && g.activeInHierarchy).ToArray(); }
+		public static GameObject FindGameObjectWithTag(string tag) { return Host.Scene().FirstOrDefault(g => g.tag == tag && g.activeInHierarchy); }
 	}
 
 	public class Component : Object
@@ -163,8 +154,6 @@ namespace UnityEngine
 
 	public class MonoBehaviour : Behaviour
 	{
-		public static void print(object message) { Debug.Log(message); }
-
 		public Coroutine StartCoroutine(IEnumerator routine)
 		{
 			Coroutine c = new Coroutine(this, routine);
@@ -173,17 +162,7 @@ namespace UnityEngine
 			return c;
 		}
 
-		public Coroutine StartCoroutine(string methodName)
-		{
-			return StartCoroutine((IEnumerator)Host.Method(GetType(), methodName).Invoke(this, null));
-		}
-
-		public void StopCoroutine(string methodName) { Host.coroutines.RemoveAll(c => c.owner == this && c.method == methodName); }
-		public void StopAllCoroutines() { Host.coroutines.RemoveAll(c => c.owner == this); }
-
-		public void Invoke(string methodName, float time) { Host.invokes.Add(new Host.Timer(this, methodName, time, -1)); }
 		public void InvokeRepeating(string methodName, float time, float rate) { Host.invokes.Add(new Host.Timer(this, methodName, time, rate)); }
-		public void CancelInvoke() { Host.invokes.RemoveAll(t => t.owner == this); }
 	}
 
 	public class YieldInstruction { }
@@ -198,7 +177,6 @@ namespace UnityEngine
 	public sealed class Coroutine : YieldInstruction
 	{
 		internal readonly MonoBehaviour owner;
-		internal readonly string method;
 		readonly Stack<IEnumerator> routines = new Stack<IEnumerator>();
 		internal bool done;
 		object waitingFor;
@@ -208,7 +186,6 @@ namespace UnityEngine
 		internal Coroutine(MonoBehaviour owner, IEnumerator routine)
 		{
 			this.owner = owner;
-			method = routine.GetType().Name.Split('>')[0].TrimStart('<');
 			routines.Push(routine);
 		}
 
@@ -260,8 +237,6 @@ namespace UnityEngine
 
 		public Transform parent { get { return parentTransform; } set { SetParent(value); } }
 		public Transform root { get { return parentTransform == null ? this : parentTransform.root; } }
-		public int childCount { get { return children.Count; } }
-		public Transform GetChild(int index) { return children[index]; }
 		public IEnumerator GetEnumerator() { return children.ToList().GetEnumerator(); }
 
 		public void SetParent(Transform value, bool worldPositionStays = true)
@@ -320,27 +295,11 @@ namespace UnityEngine
 		}
 
 		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
-		public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
 		public Vector3 right { get { return rotation * Vector3.right; } }
-		public Vector3 up { get { return rotation * Vector3.up; } }
 		public Vector3 forward { get { return rotation * Vector3.forward; } }
 
-		public void Translate(Vector3 translation, Space relativeTo = Space.Self)
-		{
-			position += relativeTo == Space.Self ? rotation * translation : translation;
-		}
-
-		public void Translate(float x, float y, float z, Space relativeTo = Space.Self) { Translate(new Vector3(x, y, z), relativeTo); }
-
-		public void Rotate(Vector3 eulers, Space relativeTo = Space.Self)
-		{
-			Quaternion turn = Quaternion.Euler(eulers);
-			if (relativeTo == Space.Self)
-				localRotation = localRotation * turn;
-			else
-				rotation = turn * rotation;
-		}
-
-		public void Rotate(float x, float y, float z, Space relativeTo = Space.Self) { Rotate(new Vector3(x, y, z), relativeTo); }
+		public void Translate(Vector3 translation) { position += rotation * translation; }
+		public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z)); }
+		public void Rotate(float x, float y, float z) { localRotation = localRotation * Quaternion.Euler(x, y, z); }
 	}
 }
