@@ -270,6 +270,14 @@ public static class Scenes
 			GameObject tip = Go("Tip", ui, 7, 4, -6);
 			Box(tip, 3, 1.5f, null);
 			tip.AddComponent<DespawnOnClick>();
+			GameObject gun = Go("MenuGun", menu.transform, 8, 3);
+			gun.transform.eulerAngles = new Vector3(0, -90, 0);
+			gun.AddComponent<AudioSource>();
+			Done_WeaponController w = gun.AddComponent<Done_WeaponController>();
+			w.shot = Prefabs.Get("EnemyShot");
+			w.shotSpawn = gun.transform;
+			w.fireRate = 0.5f;
+			w.delay = 0.2f;
 		}
 	}
 

@@ -122,17 +122,9 @@ public class BossAndHelperTests : HostTest
 	[Fact]
 	public void WeaponController()
 	{
-		Fly();
-		GameObject gun = new GameObject("Gun");
-		gun.transform.position = new Vector3(0, 3, 0);
-		gun.transform.eulerAngles = new Vector3(0, -90, 0);
-		gun.AddComponent<AudioSource>();
-		Done_WeaponController w = gun.AddComponent<Done_WeaponController>();
-		w.shot = Prefabs.Get("EnemyShot");
-		w.shotSpawn = gun.transform;
-		w.fireRate = 0.5f;
-		w.delay = 0.2f;
-		Host.Run(1.3f);
+		Load(1);
+		GameObject gun = Find<Done_WeaponController>().gameObject;
+		Host.Run(1.6f);
 		Done_Mover[] shots = Object.FindObjectsOfType(typeof(Done_Mover)).Cast<Done_Mover>().ToArray();
 		Assert.Equal(3, shots.Length);
 		Assert.All(shots, s => Assert.Equal(new Vector3(-6, 0, 0), s.rigidbody.velocity));
