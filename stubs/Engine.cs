@@ -177,52 +177,31 @@ namespace UnityEngine
 	public sealed class Coroutine : YieldInstruction
 	{
 		internal readonly MonoBehaviour owner;
-		readonly Stack<IEnumerator> routines = new Stack<IEnumerator>();
+		readonly IEnumerator routine;
 		internal bool done;
-		object waitingFor;
 		double resumeAt;
 		int steppedFrame;
 
 		internal Coroutine(MonoBehaviour owner, IEnumerator routine)
 		{
 			this.owner = owner;
-			routines.Push(routine);
+			this.routine = routine;
 		}
 
-		// Each frame: runs on when what it waits for is over, at most once a frame.
+		// Each frame: runs on once its wait is over, at most once a frame.
 		internal void Tick()
 		{
-			if (steppedFrame == Host.frame || waitingFor is WaitForSeconds && Time.time < resumeAt - 1e-4
-				|| waitingFor is Coroutine && !((Coroutine)waitingFor).done)
-				return;
-			Step();
+			if (steppedFrame != Host.frame && Host.time >= resumeAt - 1e-4)
+				Step();
 		}
 
 		// Runs the body up to its next yield.
 		internal void Step()
 		{
 			steppedFrame = Host.frame;
-			waitingFor = null;
-			while (routines.Count > 0)
-			{
-				IEnumerator top = routines.Peek();
-				if (!top.MoveNext())
-				{
-					routines.Pop();
-					continue;
-				}
-				object current = top.Current;
-				if (current is IEnumerator)
-				{
-					routines.Push((IEnumerator)current);
-					continue;
-				}
-				waitingFor = current;
-				if (current is WaitForSeconds)
-					resumeAt = Time.time + ((WaitForSeconds)current).seconds;
-				return;
-			}
-			done = true;
+			done = !routine.MoveNext();
+			WaitForSeconds wait = done ? null : routine.Current as WaitForSeconds;
+			resumeAt = Host.time + (wait == null ? 0 : wait.seconds);
 		}
 	}
 
