@@ -551,6 +551,7 @@ public class ShopNewUI : MonoBehaviour {
 			PlayerPrefs.SetInt ("Plain2", 1);
 			PlayerPrefs.SetInt("CoinsScore", Coins);
 			PlayerPrefs.SetInt ("PlainType", 1);
+			PlayerPrefs.SetInt("MegaBombMaxCount", 1);
 			PIMM.SetPlainInMM ();
 		}
 	}
@@ -561,6 +562,7 @@ public class ShopNewUI : MonoBehaviour {
 			PlayerPrefs.SetInt ("Plain3", 1);
 			PlayerPrefs.SetInt("CoinsScore", Coins);
 			PlayerPrefs.SetInt ("PlainType", 2);
+			PlayerPrefs.SetInt("MegaBombMaxCount", 2);
 			PIMM.SetPlainInMM ();
 		}
 	}
@@ -571,6 +573,7 @@ public class ShopNewUI : MonoBehaviour {
 			PlayerPrefs.SetInt ("Plain4", 1);
 			PlayerPrefs.SetInt("CoinsScore", Coins);
 			PlayerPrefs.SetInt ("PlainType", 3);
+			PlayerPrefs.SetInt("MegaBombMaxCount", 2);
 			PIMM.SetPlainInMM ();
 		}
 	}
@@ -581,6 +584,7 @@ public class ShopNewUI : MonoBehaviour {
 			PlayerPrefs.SetInt ("Plain5", 1);
 			PlayerPrefs.SetInt("CoinsScore", Coins);
 			PlayerPrefs.SetInt ("PlainType", 4);
+			PlayerPrefs.SetInt("MegaBombMaxCount", 3);
 			PIMM.SetPlainInMM ();
 		}
 	}

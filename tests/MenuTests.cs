@@ -79,22 +79,27 @@ public class MenuTests : HostTest
 		Assert.False(shop.EquipButtons[0].activeSelf || shop.Equiped[2].activeSelf);
 	}
 
+	// Buying a plane equips it with its bomb maximum, which the next run starts with; so does equipping it again.
 	[Theory]
-	[InlineData(1, 1)]
 	[InlineData(2, 1)]
 	[InlineData(3, 2)]
 	[InlineData(4, 2)]
 	[InlineData(5, 3)]
-	public void EquippingAnOwnedPlaneSetsItsBombMaximum(int n, int bombs)
+	public void BuyingOrEquippingAPlaneSetsItsBombMaximum(int n, int bombs)
 	{
-		for (int p = 2; p <= 5; p++)
-			PlayerPrefs.SetInt("Plain" + p, p == n ? 0 : 1);
-		PlayerPrefs.SetInt("PlainType", n % 5);
+		PlayerPrefs.SetInt("CoinsScore", 62000);
+		PlayerPrefs.SetInt("CurrentLevel", 50);
 		PlayerPrefs.SetInt("MegaBombMaxCount", 9);
 		Load(1);
 		Play("button ShopNewUI.SetPlain" + n);
-		Assert.Equal(n == 1 ? 0 : n % 5, Int("PlainType"));
-		PlayerPrefs.SetInt("Plain" + n, 1);
+		Assert.Equal(0, Int("PlainType"));
+		GameMangaer gm = RunTests.Fly("button ShopNewUI.BuyPlain" + n);
+		Assert.Equal(n - 1, gm.PlainNum);
+		Assert.Equal(bombs, gm.MegaBombMaxCount);
+		Load(1);
+		PlayerPrefs.SetInt("MegaBombMaxCount", 9);
+		Play("button ShopNewUI.SetPlain1");
+		Assert.Equal(1, Int("MegaBombMaxCount"));
 		Play("button ShopNewUI.SetPlain" + n);
 		Assert.Equal(n - 1, Int("PlainType"));
 		Assert.Equal(bombs, Int("MegaBombMaxCount"));
