@@ -131,7 +131,7 @@ public static class Bosses
 		GameObject r = Root("BossLazer");
 		Animation a = r.AddComponent<Animation>();
 		a.AddClip("BossLazerSet1");
-		a.AddClip("BossLazerSet1Out");
+		a.AddClip("BossLazerSet1Out", 0.5f, (boss, t) => boss.transform.Find("Lazers").gameObject.SetActive(t < 0.5f));
 		BossLazer l = r.AddComponent<BossLazer>();
 		l.yellow = true;
 		l.ExplSound = new AudioClip();
@@ -190,7 +190,7 @@ public static class Bosses
 		BoxCollider c = r.AddComponent<BoxCollider>();
 		c.isTrigger = true;
 		c.size = new Vector3(3, 9, 1);
-		r.AddComponent<Animation>().AddClip("Taran");
+		r.AddComponent<Animation>().AddClip("Taran", 6, Ram);
 		BossTaran t = r.AddComponent<BossTaran>();
 		t.violet = true;
 		t.ExplSound = new AudioClip();
@@ -211,6 +211,14 @@ public static class Bosses
 		t.Guns = new[] { Gun(r, -2.2f, 1, 2), Gun(r, -2.2f, -1, 2.5f), Gun3(r, -2.2f, 0, 3) };
 		t.expl = Fxs(r, 3);
 		return r;
+	}
+
+	// The ram's keyframes: the boss goes from x 5 to the plane's x -5 in 3 s and is back in 6 s.
+	static void Ram(GameObject boss, float t)
+	{
+		Vector3 p = boss.transform.localPosition;
+		p.x = -5 + 10 * Mathf.Abs(t - 3) / 3;
+		boss.transform.localPosition = p;
 	}
 
 	static GameObject StationBoss()

@@ -173,7 +173,7 @@ public static class Scenes
 		gm.CurentLevelText = Ui<Text>("StageText", gm.CurrentLevelStartAnim.transform);
 		gm.PauseMenu = Go("PauseMenu", ui);
 		gm.PauseMenu.AddComponent<Animation>().AddClip("PausePOP");
-		gm.PauseMenu.animation.AddClip("PausePOU");
+		gm.PauseMenu.animation.AddClip("PausePOU", 0.3f, (menu, t) => menu.SetActive(t < 0.3f));
 		gm.PauseMenu.SetActive(false);
 		gm.NewShopObj = Go("NewShop", ui);
 		Go("PlayAgain", gm.NewShopObj.transform);

@@ -3,6 +3,7 @@
  * audio, animation, particles, camera, GUI text and the UI's Text and Slider). Nothing is drawn or heard: each
  * keeps its state (what is playing, paused or shown) for the host, the example and the tests to read.
  */
+using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
@@ -92,6 +93,10 @@ namespace UnityEngine
 		public string name;
 		public float speed = 1;
 		public bool enabled;
+		public float time;
+		public float length;
+		// What the clip's keyframes do to the animated object at a time in the clip; null for a blank clip.
+		internal Action<GameObject, float> effect;
 	}
 
 	public class Animation : Behaviour, IEnumerable
@@ -103,9 +108,12 @@ namespace UnityEngine
 		public AnimationState this[string name] { get { return states.FirstOrDefault(s => s.name == name); } }
 		public IEnumerator GetEnumerator() { return states.ToList().GetEnumerator(); }
 
-		public void AddClip(string name)
+		public void AddClip(string name) { AddClip(name, 0, null); }
+
+		// A clip with keyframes: the host's scene gives its length and what it does to the animated object.
+		public void AddClip(string name, float length, Action<GameObject, float> effect)
 		{
-			states.Add(new AnimationState { name = name });
+			states.Add(new AnimationState { name = name, length = length, effect = effect });
 			if (clip == null)
 				clip = name;
 		}
@@ -116,8 +124,24 @@ namespace UnityEngine
 		{
 			played.Add(name);
 			foreach (AnimationState s in states)
+			{
 				s.enabled = s.name == name;
+				if (s.enabled)
+					s.time = 0;
+			}
 			return this[name] != null;
+		}
+
+		// The frame loop plays each enabled clip that has keyframes at its speed, up to its length.
+		internal void Sample(float deltaTime)
+		{
+			foreach (AnimationState s in states.Where(s => s.enabled && s.effect != null).ToList())
+			{
+				s.time = Math.Min(s.time + deltaTime * s.speed, s.length);
+				s.effect(gameObject, s.time);
+				if (s.time >= s.length)
+					s.enabled = false;
+			}
 		}
 
 		public void Stop()
@@ -128,7 +152,7 @@ namespace UnityEngine
 
 		internal override void Cloned()
 		{
-			states = states.Select(s => new AnimationState { name = s.name, speed = s.speed }).ToList();
+			states = states.Select(s => new AnimationState { name = s.name, speed = s.speed, length = s.length, effect = s.effect }).ToList();
 		}
 	}
 

@@ -16,9 +16,9 @@ public class BossAndHelperTests : HostTest
 		return (GameObject)Object.Instantiate(Prefabs.Get(name), new Vector3(x, y, 0), Quaternion.identity);
 	}
 
-	static GameMangaer ToBoss(string boss)
+	static GameMangaer ToBoss(string boss, float power = 100)
 	{
-		PlayerPrefs.SetFloat("GunPowerG1", 100);
+		PlayerPrefs.SetFloat("GunPowerG1", power);
 		Fly();
 		GameMangaer gm = Find<GameMangaer>();
 		if (boss != null)
@@ -179,6 +179,25 @@ public class BossAndHelperTests : HostTest
 		Assert.False(Wave());
 	}
 
+	[Fact]
+	public void BossTaranRamsThePlaneAtItsHeightAndTakesUpItsGunsAgain()
+	{
+		GameMangaer gm = ToBoss("BossTaran", 0.01f);
+		Play("wait 6");
+		BossTaran t = Find<BossTaran>();
+		t.Timer = 0;
+		Host.Frame();
+		Assert.False(t.Guns[0].activeSelf || t.ME.enabled);
+		t.transform.position = new Vector3(t.transform.position.x, gm.MovingObject.transform.position.y, 0);
+		int lives = gm.PlaneLives;
+		Host.Run(3);
+		Assert.Equal(lives - 1, gm.PlaneLives);
+		t.Timer = 15;
+		Host.Run(5.5f);
+		Assert.True(t.Guns[0].activeSelf && t.ME.enabled);
+		Assert.Equal(5, t.transform.position.x, 1);
+	}
+
 	[Theory]
 	[InlineData(0, "345")]
 	[InlineData(1, "0178")]
@@ -201,8 +220,10 @@ public class BossAndHelperTests : HostTest
 		Assert.True(l.Shield.activeSelf && !l.Guns[0].activeSelf);
 		Assert.Contains(l.LazerCharge, l.audio.played);
 		Host.Run(6.1f);
-		Assert.True(!l.Shield.activeSelf && l.Guns[0].activeSelf && !l.lazerson);
+		Assert.True(!l.Shield.activeSelf && l.Guns[0].activeSelf && !l.lazerson && l.set.activeSelf);
 		Assert.Equal(new[] { "BossLazerSet1", "BossLazerSet1Out" }, l.animation.played);
+		Host.Run(0.5f);
+		Assert.False(l.set.activeSelf);
 	}
 
 	[Fact]

@@ -269,9 +269,8 @@ public class RunTests : HostTest
 		Host.Run(1);
 		Assert.Equal(d, gm.distance);
 		Play("button GameMangaer.Pause", "wait 1");
-		Assert.False(gm.Paused || gm.StopEngine);
-		Assert.Equal("PausePOU", gm.PauseMenu.animation.played.Last());
-		Assert.True(gm.distance > d);
+		Assert.False(gm.Paused || gm.StopEngine || gm.PauseMenu.activeSelf);
+		Assert.True(gm.GameButtons.activeSelf && gm.distance > d);
 		Play("button GameMangaer.MainMenuLoad", "wait 0.5");
 		Assert.Equal(1, Application.loadedLevel);
 		Play("button ShopNewUI.LoadGameLevel", "wait 0.5");
