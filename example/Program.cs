@@ -13,8 +13,8 @@ using Object = UnityEngine.Object;
 
 public static class Program
 {
-	const string Help = "commands: wait S | tap X Y | hold X Y | release | button Type.Method | set Type.member VALUE"
-		+ " | seed N | show | prefs";
+	const string Help = "commands: wait S | tap X Y | hold X Y | release | screen W H | button Type.Method"
+		+ " | set Type.member VALUE | seed N | show | prefs";
 	const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 	static readonly string[] shown =
 	{
@@ -65,6 +65,7 @@ public static class Program
 			case "tap": Host.Tap(float.Parse(a[1]), float.Parse(a[2])); break;
 			case "hold": Host.Press(float.Parse(a[1]), float.Parse(a[2])); break;
 			case "release": Host.Release(); break;
+			case "screen": Host.ScreenSize(int.Parse(a[1]), int.Parse(a[2])); break;
 			case "seed": UnityEngine.Random.seed = int.Parse(a[1]); break;
 			case "button": Button(a[1]); break;
 			case "set": Set(a[1], a.Length > 2 ? a[2] : ""); break;
@@ -139,10 +140,14 @@ public static class Program
 		return t != null ? t.text : g != null ? g.text : null;
 	}
 
+	// A slider's value, or the name of the sprite a part shows.
 	static string Value(Component c)
 	{
 		Slider s = c.GetComponent<Slider>();
-		return s == null ? "" : string.Format("({0:0.0}/{1:0.0})", s.value, s.maxValue);
+		SpriteRenderer r = c.GetComponent<SpriteRenderer>();
+		if (s != null)
+			return string.Format("({0:0.0}/{1:0.0})", s.value, s.maxValue);
+		return r == null || r.sprite == null || string.IsNullOrEmpty(r.sprite.name) ? "" : "(" + r.sprite.name + ")";
 	}
 
 	static string Base(string name)
@@ -150,8 +155,8 @@ public static class Program
 		return name.TrimEnd("0123456789".ToCharArray());
 	}
 
-	// The screen: the scene, the texts shown, each UI panel shown with its shown parts (numbered ones grouped),
-	// and in play the plane and what flies about.
+	// The screen: the scene, the texts shown, each UI panel shown with its shown parts (numbered ones grouped) and
+	// their sprites, and in play the plane and what flies about.
 	static void Show()
 	{
 		Console.WriteLine("scene " + Application.loadedLevel);

@@ -78,7 +78,9 @@ public static class Scenes
 		Box(Go("KilingBox", null, -12), 1, 20, "KilingBox");
 		Box(Go("KillPlin", null, 12.5f), 1, 20, "KillPlin");
 		Box(Go("Ground", null, 0, -6), 24, 1, "Ground");
-		Box(Go("Boundary", null, -21.5f), 17, 20, null).gameObject.AddComponent<Done_DestroyByBoundary>();
+		// Around the play area and beyond KilingBox and KillPlin: what leaves it has left the game.
+		if (game)
+			Box(Go("Boundary", null), 27, 16, null).gameObject.AddComponent<Done_DestroyByBoundary>();
 
 		GameObject planes = gm.MovingObject = Go("Planes", null, -5);
 		GameObject[] plane = new GameObject[5];
@@ -239,6 +241,8 @@ public static class Scenes
 		shop.EnergyPrice = new[] { 0, 1000, 1500, 2000, 2500, 3000 };
 		shop.MagnetPrice = shop.ShieldPrice = shop.MegaCoinPrice = shop.MegaBombPrice = 250;
 		Fill(shop, panel.transform);
+		foreach (GameObject owned in new[] { shop.BuyButtons[0], shop.UpdateOFF[0], shop.PlanePrice[0] })
+			owned.SetActive(false);
 		for (int n = 1; n <= 5; n++)
 		{
 			typeof(Price).GetField("GunPowerPricePlane" + n).SetValue(price, Ladder(300 * n, 5));
@@ -272,7 +276,7 @@ public static class Scenes
 			tip.AddComponent<DespawnOnClick>();
 			GameObject gun = Go("MenuGun", menu.transform, 8, 3);
 			gun.transform.eulerAngles = new Vector3(0, -90, 0);
-			gun.AddComponent<AudioSource>();
+			gun.AddComponent<AudioSource>().clip = new AudioClip();
 			Done_WeaponController w = gun.AddComponent<Done_WeaponController>();
 			w.shot = Prefabs.Get("EnemyShot");
 			w.shotSpawn = gun.transform;

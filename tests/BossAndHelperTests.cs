@@ -60,7 +60,7 @@ public class BossAndHelperTests : HostTest
 	public void MotionHelpers()
 	{
 		Fly();
-		GameObject blast = Put("MegaBlast", 0, -4), laser = Put("DoubleLaser1", -3, 2), shot = Put("EnemyShot", -6, 3);
+		GameObject blast = Put("MegaBlast", 0, -4), laser = Put("DoubleLaser1", -3, 2), shot = Put("EnemyShot", -30, 3);
 		GameObject set = Put("EnemySet9", 30, 0), rock = Put("Meteor1", 30, 10), bullet = Put("Bullet1", -3, -2);
 		Put("Station", 30, -10);
 		Transform planet = Find<Rotate>().transform, rotor = Find<StationRotate>().transform;
@@ -87,15 +87,16 @@ public class BossAndHelperTests : HostTest
 		Play("wait 0.1", "tap 1144 648");
 		Assert.True(tip == null);
 		Play("button ShopNewUI.LoadGameLevel", "wait 3", "tap 640 360", "wait 0.1");
-		GameObject expl = Put("PlaneExpl", 0, 0), shot = Put("EnemyShot", 0, -6), rock = Put("Meteor1", -25, 0);
+		GameObject expl = Put("PlaneExpl", 0, 0), shot = Put("EnemyShot", 0, -6), angled = SmartPool.Spawn("EnemyBulletU");
+		angled.transform.position = new Vector3(0, 7.5f, 0);
 		GameObject blow = Put("LaserBlow", 0, 2), hit = SmartPool.Spawn("Hit1");
 		Host.Run(0.4f);
 		Assert.True(shot == null);
 		Assert.False(hit.activeSelf);
 		Assert.False(blow.transform.Find("Model").gameObject.activeSelf);
-		Assert.True(blow != null && expl != null && rock != null);
+		Assert.True(blow != null && expl != null && angled == null);
 		Host.Run(2);
-		Assert.True(blow == null && expl == null && rock == null);
+		Assert.True(blow == null && expl == null);
 	}
 
 	[Fact]

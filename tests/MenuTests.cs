@@ -410,8 +410,7 @@ public class MenuTests : HostTest
 	{
 		Load(1);
 		Assert.Equal(5, Find<IpadResize>().Orth[0].orthographicSize);
-		Screen.width = 1024;
-		Screen.height = 768;
+		Host.ScreenSize(1024, 768);
 		Load(1);
 		IpadResize fit = Find<IpadResize>();
 		Assert.Equal(new[] { 6f, 6f, 35f }, new[] { fit.Orth[0].orthographicSize, fit.Orth[1].orthographicSize, fit.Persp[0].fieldOfView });
