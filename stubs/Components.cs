@@ -93,8 +93,7 @@ namespace UnityEngine
 		public string name;
 		public float speed = 1;
 		public bool enabled;
-		public float time;
-		public float length;
+		internal float time, length;
 		// What the clip's keyframes do to the animated object at a time in the clip; null for a blank clip.
 		internal Action<GameObject, float> effect;
 	}
