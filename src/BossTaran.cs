@@ -144,7 +144,7 @@ public class BossTaran : MonoBehaviour
 			{
 				transform.Translate(Vector3.left * Time.deltaTime * 2f);
 			}
-			else if (transform.position.x <= 5f && !taran)
+			else if (transform.position.x <= 5f && !taran && !dead)
 			{
 				Guns[0].SetActive(true);
 			}
@@ -168,7 +168,7 @@ public class BossTaran : MonoBehaviour
 				animtime += Time.deltaTime;
 			}
 			
-			if (animtime >= 8.5)
+			if (animtime >= 8.5 && !dead)
 			{
 				Guns[0].SetActive(true);
 				if (Lives < onG2)

@@ -200,6 +200,25 @@ public class BossAndHelperTests : HostTest
 	}
 
 	[Theory]
+	[InlineData(false)]
+	[InlineData(true)]
+	public void ABeatenBossTaranTakesUpNoGunAgain(bool ramming)
+	{
+		ToBoss("BossTaran", 0.01f);
+		Play("wait 6");
+		BossTaran t = Find<BossTaran>();
+		if (ramming)
+		{
+			t.Timer = 0;
+			Host.Run(4);
+		}
+		Play("set BossTaran.Lives 0", "wait 4.6");
+		Assert.DoesNotContain(t.Guns, g => g.activeSelf);
+		if (ramming)
+			Assert.False(t.ME.enabled || t.collider.enabled);
+	}
+
+	[Theory]
 	[InlineData(0, "345")]
 	[InlineData(1, "0178")]
 	[InlineData(2, "01234")]
