@@ -1148,8 +1148,8 @@ public class ShopNewUI : MonoBehaviour {
 		else if (PlayerPrefs.GetInt ("MaxLivesG4") == 3) {
 			if (Coins >= PlayerPrefs.GetInt ("EnergyPriceG4")) {
 				Coins -= PlayerPrefs.GetInt ("EnergyPriceG4");
-				GM.PlaneMaxLives = 3;
-				GM.PlaneLives = 3;
+				GM.PlaneMaxLives = 4;
+				GM.PlaneLives = 4;
 				GM.score -= 20;
 				PlayerPrefs.SetInt("CoinsScore", Coins);
 				PlayerPrefs.SetInt ("MaxLivesG4", 4);
@@ -1190,8 +1190,8 @@ public class ShopNewUI : MonoBehaviour {
 		else if (PlayerPrefs.GetInt ("MaxLivesG5") == 3) {
 			if (Coins >= PlayerPrefs.GetInt ("EnergyPriceG5")) {
 				Coins -= PlayerPrefs.GetInt ("EnergyPriceG5");
-				GM.PlaneMaxLives = 3;
-				GM.PlaneLives = 3;
+				GM.PlaneMaxLives = 4;
+				GM.PlaneLives = 4;
 				GM.score -= 20;
 				PlayerPrefs.SetInt("CoinsScore", Coins);
 				PlayerPrefs.SetInt ("MaxLivesG5", 4);
@@ -1203,8 +1203,8 @@ public class ShopNewUI : MonoBehaviour {
 		else if (PlayerPrefs.GetInt ("MaxLivesG5") == 4) {
 			if (Coins >= PlayerPrefs.GetInt ("EnergyPriceG5")) {
 				Coins -= PlayerPrefs.GetInt ("EnergyPriceG5");
-				GM.PlaneMaxLives = 3;
-				GM.PlaneLives = 3;
+				GM.PlaneMaxLives = 5;
+				GM.PlaneLives = 5;
 				GM.score -= 20;
 				PlayerPrefs.SetInt("CoinsScore", Coins);
 				PlayerPrefs.SetInt ("MaxLivesG5", 5);

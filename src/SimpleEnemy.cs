@@ -76,10 +76,9 @@ public class SimpleEnemy : MonoBehaviour {
 			if(Lives<=0)
 			{
 				KillScore.GetComponent<GameMangaer>().kills++;
+				SmartPool.Spawn(ExplName).transform.position = transform.position;
 				if(SpawnCoin)
 				{
-					SmartPool.Spawn(ExplName).transform.position = transform.position;
-
 					if(Green)
 					{
 						SmartPool.Spawn("Coin").transform.position = transform.position;
