@@ -34,7 +34,7 @@ public class EnemyBulletAngle : MonoBehaviour
 	{
 		if(!moving)
 		{
-			GetComponent<Rigidbody>().velocity = transform.right * -speed;
+			GetComponent<Rigidbody>().velocity = new Vector3(-1, Angle, 0) * speed;
 			moving =true;
 		}
 	}

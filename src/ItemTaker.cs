@@ -61,7 +61,7 @@ public class ItemTaker : MonoBehaviour {
 			GM.Continue = 0;
 			GM.MovingObject.transform.position = new Vector3(-5,2,0);
 			GM.Plain[PlainNum].SetActive(true);
-			Gun1.SetActive(true);
+			Gun1.SetActive(PlayerPrefs.GetInt("GunType") != 1);
 			GM.Dead = false;
 			TM.GameCol.SetActive(true);
 			GM.ContinueGame();

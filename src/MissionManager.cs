@@ -54,8 +54,8 @@ public class MissionManager : MonoBehaviour {
 		missoin2Data = PlayerPrefs.GetInt("Mis2Data");
 		missoin3Data = PlayerPrefs.GetInt("Mis3Data");
 		
-		// Each saved step must stay below its list's length, because it indexes the array
-		// directly.
+		// FixedUpdate keeps each saved step below its list's length, because it indexes the array
+		// directly. Once the last step is reached, it is the one repeated.
 		mis1 = mission1List[missoin1Data].Dist;
 		mis2 = mission2List[missoin2Data].Coins;
 		mis3 = mission3List[missoin3Data].Kills;
@@ -76,19 +76,19 @@ public class MissionManager : MonoBehaviour {
 		if(DistanceNow >= mis1 && !mis1Compl){
 			// Example: step 0 with Dist 500 and reward 100. Once distance reaches 500, Mis1Data
 			// becomes 1 and score gains 100.
-			PlayerPrefs.SetInt("Mis1Data",missoin1Data +1);
+			PlayerPrefs.SetInt("Mis1Data",Mathf.Min(missoin1Data +1, mission1List.Length -1));
 			Debug.Log("Mission1Complite"+PlayerPrefs.GetInt("Mis1Data"));
 			GM.score = GM.score + mission1List[missoin1Data].RevardDist;
 			mis1Compl = true;
 		}
 		if(CoinsNow >= mis2 && !mis2Compl){
-			PlayerPrefs.SetInt("Mis2Data",missoin2Data +1);
+			PlayerPrefs.SetInt("Mis2Data",Mathf.Min(missoin2Data +1, mission2List.Length -1));
 			Debug.Log("Mission2Complite"+PlayerPrefs.GetInt("Mis2Data"));
 			GM.score = GM.score + mission2List[missoin2Data].RevardCoins;
 			mis2Compl = true;
 		}
 		if(KillsNow >= mis3 && !mis3Compl){
-			PlayerPrefs.SetInt("Mis3Data",missoin3Data +1);
+			PlayerPrefs.SetInt("Mis3Data",Mathf.Min(missoin3Data +1, mission3List.Length -1));
 			Debug.Log("Mission3Complite"+PlayerPrefs.GetInt("Mis3Data"));
 			GM.score = GM.score + mission3List[missoin3Data].RevardKills;
 			mis3Compl = true;

@@ -159,6 +159,7 @@ namespace UnityEngine
 
 		public static float Abs(float f) { return Math.Abs(f); }
 		public static float Round(float f) { return (float)Math.Round(f, MidpointRounding.ToEven); }
+		public static int Min(int a, int b) { return Math.Min(a, b); }
 		public static float Clamp(float v, float min, float max) { return v < min ? min : v > max ? max : v; }
 		public static float Clamp01(float v) { return Clamp(v, 0, 1); }
 		public static float Repeat(float t, float length) { return Clamp(t - (float)Math.Floor(t / length) * length, 0, length); }

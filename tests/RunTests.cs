@@ -243,15 +243,20 @@ public class RunTests : HostTest
 		Assert.True(shop.NewHighDistance.activeSelf && !shop.NewHighKills.activeSelf);
 	}
 
-	[Fact]
-	public void Revive()
+	[Theory]
+	[InlineData(0)]
+	[InlineData(1)]
+	public void Revive(int gun)
 	{
 		PlayerPrefs.SetInt("CoinsScore", 500);
+		PlayerPrefs.SetInt("GunType", gun);
 		GameMangaer gm = Fly("button ShopNewUI.ContBuy");
+		ItemTaker plane = Find<ItemTaker>();
 		Drop("EnemyBullet");
 		Assert.False(gm.Plain[0].activeSelf);
 		Host.Run(2);
 		Assert.True(gm.Plain[0].activeSelf);
+		Assert.True(plane.Gun1.activeSelf == (gun == 0) && plane.Gun2.activeSelf == (gun == 1));
 		Assert.False(gm.Dead || gm.Shop.EndScreen.activeSelf);
 		Assert.Equal(1, gm.PlaneLives);
 		Assert.InRange(Y(gm), 1.5f, 2);
@@ -374,6 +379,34 @@ public class RunTests : HostTest
 		Drop("MegaCoinBonus");
 		Assert.Equal(score + 100, gm.score);
 		Assert.Equal(2, PlayerPrefs.GetInt("Mis2Data"));
+	}
+
+	[Fact]
+	public void TheLastMissionStepStaysSavedAndComesAgain()
+	{
+		PlayerPrefs.SetInt("Mis2Data", 49);
+		PlayerPrefs.SetInt("MegaCoinValue", 1000);
+		Fly();
+		Drop("MegaCoinBonus");
+		Assert.Equal(49, PlayerPrefs.GetInt("Mis2Data"));
+		GameMangaer gm = Fly();
+		int score = gm.score;
+		Drop("MegaCoinBonus");
+		Assert.Equal(score + 2500, gm.score);
+	}
+
+	[Fact]
+	public void AnAngledEnemyShotKeepsItsCourseThroughAPause()
+	{
+		Fly();
+		GameObject shot = SmartPool.Spawn("EnemyBulletU");
+		shot.transform.position = new Vector3(5, 0, 0);
+		Host.Frame();
+		Assert.Equal(new Vector3(-6, 1.8f, 0), shot.rigidbody.velocity);
+		Play("button GameMangaer.Pause", "wait 0.1");
+		Assert.Equal(Vector3.zero, shot.rigidbody.velocity);
+		Play("button GameMangaer.Pause", "wait 0.1");
+		Assert.Equal(new Vector3(-6, 1.8f, 0), shot.rigidbody.velocity);
 	}
 
 	[Theory]
