@@ -34,8 +34,7 @@ public class Boss1Shooting : MonoBehaviour
                 {
                     if (MaxBulletP > 0)
                     {
-                        GameObject go1 = SmartPool.Spawn(BulletName);
-                        go1.transform.position = ShootingPoint.transform.position;
+                        SmartPool.Spawn(BulletName).transform.position = ShootingPoint.transform.position;
                         timer = shootingSpeed;
                         MaxBulletP -= 1;
                     }

@@ -21,29 +21,27 @@ public class Bullet : MonoBehaviour {
 			transform.Rotate (0f, 0f, 0f);
 			moving = true;
 		}
-		}
-		
-		private void FixedUpdate()
-		{
+	}
+	
+	private void FixedUpdate()
+	{
 		if (Time.timeScale<0.9f && moving)
 		{
-		{
-		GetComponent<Rigidbody>().velocity = transform.right * 0;
-		moving = false;
-		}
+			GetComponent<Rigidbody>().velocity = transform.right * 0;
+			moving = false;
 		}
 		if (Time.timeScale == 1f)
-			{
-				MoveBullet();
-			}
+		{
+			MoveBullet();
 		}
-		
-		private void MoveBullet ()
+	}
+	
+	private void MoveBullet ()
 	{
 		if(!moving)
 		{
-		GetComponent<Rigidbody>().velocity = transform.right * speed;
-		moving =true;
+			GetComponent<Rigidbody>().velocity = transform.right * speed;
+			moving =true;
 		}
 	}
 	
