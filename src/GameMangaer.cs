@@ -96,7 +96,7 @@ public class GameMangaer : MonoBehaviour
             PlayerPrefs.SetInt("CurrentLevel",1);
             CurrentLevel = 1;
         }
-        Screen.sleepTimeout = -1;
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
         GameButtons.SetActive(false);
         Danger.SetActive(false);
         StopEngine = false;        
@@ -337,7 +337,7 @@ public class GameMangaer : MonoBehaviour
         }
     }
 
-    IEnumerator MMl()
+    IEnumerator MainMenuLoading()
     {
         Shop.LoadingPop.SetActive(true);
         Shop.LoadingPop.animation.Play();
@@ -346,7 +346,7 @@ public class GameMangaer : MonoBehaviour
     }
     public void MainMenuLoad()
     {
-        StartCoroutine(MMl());
+        StartCoroutine(MainMenuLoading());
     }
     public void Pause()
     {
