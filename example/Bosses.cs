@@ -2,10 +2,10 @@ using UnityEngine;
 
 // The six boss prefabs, wired as their scenes' inspectors would. Fronts, shields and outer parts lie left of what
 // they cover, so the player's shots meet them first. The others slide in to x 5 on their own; boss1's entry was its
-// Animator clip, so its parts sit B1 left of its spawn point (BossSP, x 10).
+// Animator clip, so its parts sit Boss1Offset from its spawn point (BossSP, x 10).
 public static class Bosses
 {
-	const float B1 = -4f;
+	const float Boss1Offset = -4f;
 
 	public static GameObject[] Build()
 	{
@@ -81,9 +81,9 @@ public static class Bosses
 		r.AddComponent<Animator>();
 		boss1 b = r.AddComponent<boss1>();
 		b.BossParts = 3;
-		BossPart top = Part(r, "PartTop", "Boss", B1, 3.2f, 2, 3.6f).AddComponent<BossPart>();
-		BossPart bottom = Part(r, "PartBottom", "Boss", B1, -3.2f, 2, 3.6f).AddComponent<BossPart>();
-		BossPart main = Part(r, "MainPart", "Boss", B1 - 0.8f, 0, 2, 7).AddComponent<BossPart>();
+		BossPart top = Part(r, "PartTop", "Boss", Boss1Offset, 3.2f, 2, 3.6f).AddComponent<BossPart>();
+		BossPart bottom = Part(r, "PartBottom", "Boss", Boss1Offset, -3.2f, 2, 3.6f).AddComponent<BossPart>();
+		BossPart main = Part(r, "MainPart", "Boss", Boss1Offset - 0.8f, 0, 2, 7).AddComponent<BossPart>();
 		top.Live = bottom.Live = 10;
 		main.Live = 8;
 		top.MainScr = bottom.MainScr = main.MainScr = b;
@@ -101,7 +101,7 @@ public static class Bosses
 		s.shootingSpeed = 0.3f;
 		s.maxBullet = 3;
 		s.ShootingPeriod = 3;
-		b.Shield = Part(r, "Shield", "BossShield", B1 - 1.8f, 0, 0.6f, 10.5f);
+		b.Shield = Part(r, "Shield", "BossShield", Boss1Offset - 1.8f, 0, 0.6f, 10.5f);
 		return r;
 	}
 

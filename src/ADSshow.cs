@@ -8,14 +8,14 @@ using com.microeyes.admob;
 
 public class ADSshow : MonoBehaviour 
 {
-    private int R;
+    private int roll;
 	void Start () 
     {
         if (PlayerPrefs.GetInt("RemoveADS") == 0)
         {
-            // Range(0, 100) gives 0 to 99, so R >= 50 holds for exactly half the values.
-            R = Random.Range(0, 100);
-            if(R>=50)
+            // Range(0, 100) gives 0 to 99, so roll >= 50 holds for exactly half the values.
+            roll = Random.Range(0, 100);
+            if(roll>=50)
             {
                 StartCoroutine(Show());
             }

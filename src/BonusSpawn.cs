@@ -11,7 +11,7 @@ public class BonusSpawn : MonoBehaviour
     public float SpawnTime;
     public bool CanSpawn;
     public bool spawned;
-    private int num;
+    private int bonusIndex;
     private float ySpawn;
 	void Start () 
     {
@@ -31,9 +31,9 @@ public class BonusSpawn : MonoBehaviour
         }
         if(CanSpawn && spawned == false && timer <= 0)
         {
-            num = Random.Range(0,Bonus.Length);
+            bonusIndex = Random.Range(0,Bonus.Length);
             ySpawn = Random.Range(-4f,4f);
-            Instantiate(Bonus[num],new Vector3(9.7f,ySpawn, 0),Quaternion.identity);
+            Instantiate(Bonus[bonusIndex],new Vector3(9.7f,ySpawn, 0),Quaternion.identity);
             timer = SpawnTime;
             spawned = true;
             CanSpawn = false;
