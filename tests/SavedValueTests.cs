@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Issue 5: values the menu saves under one name and the run read under another.
+// Values the menu saves under one name and the run reads under another.
 public class SavedValueTests : HostTest
 {
 	[Fact]
