@@ -1,6 +1,6 @@
 /*
  * Price tables set in the inspector. Gun power, fire rate and energy have one array per plane for
- * five planes. Indexes are presumably upgrade levels. The class only stores these values.
+ * five planes. Indexes follow the upgrade steps. The class only stores these values.
  */
 using UnityEngine;
 
